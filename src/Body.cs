@@ -37,7 +37,7 @@ public class Body : MonoBehaviour
         text1 = hpvalue.GetComponent<Text>();
         text2 = value2.GetComponent<Text>();
         text3 = value3.GetComponent<Text>();
-        // a1 is life, a2 is energy and a3 is score; reaching zero life loads the "end" scene.
+        // a1 is life, a2 is energy and a3 is score; life at zero or less loads the "end" scene.
         a1 = a2 = 10;
         a3 = 0;
         text1.text = text2.text = a1.ToString();
@@ -60,7 +60,7 @@ public class Body : MonoBehaviour
         {
             hp.transform.position = gameObject.transform.position;
         }
-        if (a1 == 0)
+        if (a1 <= 0)
         {
             SceneManager.LoadScene("end");
         }

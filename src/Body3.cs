@@ -84,15 +84,14 @@ public class Body3:MonoBehaviour
         }
         else if (collision.gameObject.CompareTag("thorn"))//撞荆棘
         {
-            // Dying needs an empty trail, and the loop below throws if fewer than five segments
-            // remain.
+            // Dying needs an empty trail; with fewer than five segments the thorn takes what is left.
             if (bodylist.Count < 1)
             {
               
                 SceneManager.LoadScene("pause2");
                 return;
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 5 && bodylist.Count > 0; i++)
             {
                 Destroy(bodylist.Last().gameObject);
                 bodylist.RemoveAt(bodylist.Count - 1);

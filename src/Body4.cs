@@ -9,8 +9,7 @@ using UnityEngine.SceneManagement;
 public class Body4 : MonoBehaviour
 {
     /// <summary>
-    /// Static, so segments from an earlier run stay listed after a reload and are recoloured even
-    /// though they were destroyed.
+    /// Static, so it is cleared in Start: each run holds only its own segments.
     /// </summary>
     public static List<Transform> bodylist = new List<Transform>();
     public GameObject bodyprefab;
@@ -28,6 +27,7 @@ public class Body4 : MonoBehaviour
         text1 = score.GetComponent<Text>();
         a1 = 0;
         text1.text = a1.ToString();
+        bodylist.Clear();
         for (int i=0;i<100;i++)
         {
             Grow();

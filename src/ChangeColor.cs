@@ -16,8 +16,7 @@ public class ChangeColor : MonoBehaviour
         colors[2] = new Color(0.972549f, 0.6156863f, 0.5372549f, 1f);
         colors[3] = new Color(0.5372549f, 0.972549f, 0.5647059f, 1f);
         r = gameObject.GetComponent<SpriteRenderer>();
-        // The upper bound of the int Random.Range is excluded, so colors[3] is never chosen.
-        r.color = colors[Random.Range(0, 3)];
+        r.color = colors[Random.Range(0, colors.Length)];
 
     }
 
@@ -29,7 +28,7 @@ public class ChangeColor : MonoBehaviour
         protime= Time.fixedTime;
         if (protime - nextime > 1.5)
         {
-            r.color = colors[Random.Range(0, 3)];
+            r.color = colors[Random.Range(0, colors.Length)];
             nextime = protime;
         }
 

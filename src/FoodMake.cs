@@ -26,8 +26,7 @@ public class FoodMake : MonoBehaviour
   void MakeFood()
     {
         
-        // The upper bound is excluded, so only the first five prefabs are used.
-        int i = Random.Range(0, 5);//产生食物的类型
+        int i = Random.Range(0, foodprefabs.Length);//产生食物的类型
         // The int bounds give whole-unit positions; Xright and Yup are never reached.
         int x = Random.Range(Xleft, Xright);
         int y = Random.Range(Ydown, Yup);

@@ -18,8 +18,7 @@ public class destroymusic : MonoBehaviour
 
     private void OnClick()
     {
-        // The reference may point to a copy that Bgm has already destroyed, leaving the surviving
-        // player playing.
-        Destroy(bgm);
+        // Stops the music player that survives scene loads, not this scene's copy.
+        Destroy(Bgm.instance.gameObject);
     }
 }
