@@ -106,6 +106,7 @@ public static class Game
             string line = $"{go.name} tag={go.tag} pos=({N(pos.x)},{N(pos.y)}) up=({N(up.x)},{N(up.y)})";
             var sprite = go.GetComponent<SpriteRenderer>();
             var renderer = go.GetComponent<Renderer>();
+            var text = go.GetComponent<Text>();
             if (sprite != null)
             {
                 line += $" color=({N(sprite.color.r)},{N(sprite.color.g)},{N(sprite.color.b)})";
@@ -114,9 +115,9 @@ public static class Game
             {
                 line += $" offset=({N(renderer.material.mainTextureOffset.x)},{N(renderer.material.mainTextureOffset.y)})";
             }
-            if (go.GetComponent<Text>() != null)
+            if (text != null)
             {
-                line += " text=" + go.GetComponent<Text>().text;
+                line += " text=" + text.text;
             }
             if (go.GetComponent<AudioSource>()?.isPlaying == true)
             {

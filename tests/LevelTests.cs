@@ -4,8 +4,6 @@ using Xunit;
 
 public class LevelTests : Play
 {
-    static Color ColourOf(string name) => Obj(name).GetComponent<SpriteRenderer>().color;
-
     [Fact]
     public void KeyDoorFoodKeyAndThorns()
     {

@@ -67,15 +67,15 @@ public class MenuTests : Play
         Type("mouse 800 300", "frames 60");
         Assert.Equal(3f, Pos("walker").x, 2);
         Type("touch colour");
-        Assert.Equal(Obj("colour").GetComponent<SpriteRenderer>().color, Obj("walker").GetComponent<SpriteRenderer>().color);
-        Color first = Obj("colour").GetComponent<SpriteRenderer>().color;
+        Assert.Equal(ColourOf("colour"), ColourOf("walker"));
+        Color first = ColourOf("colour");
         Type("frames 20");
-        Assert.Equal(first, Obj("colour").GetComponent<SpriteRenderer>().color);
+        Assert.Equal(first, ColourOf("colour"));
         var seen = new HashSet<Color>();
         for (int i = 0; i < 40; i++)
         {
             Type("frames 92");
-            seen.Add(Obj("colour").GetComponent<SpriteRenderer>().color);
+            seen.Add(ColourOf("colour"));
         }
         Assert.Equal(4, seen.Count);
     }

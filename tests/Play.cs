@@ -43,6 +43,8 @@ public abstract class Play
 
     protected static Vector3 Pos(string name) => Obj(name).transform.position;
 
+    protected static Color ColourOf(string name) => Obj(name).GetComponent<SpriteRenderer>().color;
+
     protected static string Label(string name) => Obj(name).GetComponent<Text>().text;
 
     protected static int Count(string name) => Host.objects.Count(go => go.name == name || go.name == name + "(Clone)");
