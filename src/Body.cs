@@ -224,18 +224,21 @@ public class Body : MonoBehaviour
     }
     /// <summary>
     /// A shield object follows the head for 10 seconds. A second pickup replaces hp, so the earlier
-    /// shield is no longer tracked and is not destroyed.
+    /// shield stops following and its timer ends only itself, not the newer shield.
     /// </summary>
     IEnumerator Help()
     {
 
 
-        hp = Instantiate(helpprefab);
+        GameObject shield = hp = Instantiate(helpprefab);
         hp.transform.position = gameObject.transform.position;
         station = true;
         yield return new WaitForSeconds(10f);
-        station = false;
-        Destroy(hp);
+        if (hp == shield)
+        {
+            station = false;
+        }
+        Destroy(shield);
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 /// <summary>
-/// bodylist is static so Destroy.cs can cut this trail; it is not cleared when the scene reloads.
+/// bodylist is static so Destroy.cs can cut this trail; Start clears it when the scene reloads.
 /// </summary>
 public class Body3:MonoBehaviour
 {
@@ -22,6 +22,7 @@ public class Body3:MonoBehaviour
         text1 = score.GetComponent<Text>();
         a1 = 0;
         text1.text = a1.ToString();
+        bodylist.Clear();
         for(int i = 0; i < 10; i++)
         {
             Grow();

@@ -22,6 +22,7 @@ public class colorBody : MonoBehaviour
         a1 = 0;
         text1 = score.GetComponent<Text>();
         text1.text = a1.ToString();
+        bodylist.Clear();
         for (int i = 0; i < 10; i++)
         {
             Grow();

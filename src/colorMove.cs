@@ -53,6 +53,7 @@ public class colorMove : MonoBehaviour
     private void Makecolor() //产生颜色墙体
     {
         station = false;//墙体已出现
+        index = 0;// each new set of walls starts again from the first waypoint
         // One random wall is drawn per slot and may repeat; startwaypoints needs at least as many
         // entries as colorwalls.
         color = new GameObject[colorwalls.Length];

@@ -131,6 +131,9 @@ public class LevelTests : Play
         Type("frames 60");
         Assert.True(first == null);
         Assert.Equal(3, Count("wall"));
+        GameObject second = Obj("wall");
+        Type("frames 44");
+        Assert.Equal(5f, second.transform.position.x, 3);
     }
 
     [Fact]

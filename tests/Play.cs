@@ -17,9 +17,6 @@ public abstract class Play
     protected Play()
     {
         Body.make = false;
-        Body3.bodylist.Clear();
-        Body4.bodylist.Clear();
-        colorBody.bodylist.Clear();
         Random.InitState(1);
         Game.Start(output);
     }
