@@ -17,8 +17,8 @@ public class Body : MonoBehaviour
     Vector3 bodypos;
     Vector3 headpos;
     public GameObject helpprefab;
-    bool station = false;
-    GameObject hp;
+    bool shielded = false;
+    GameObject shield;
     /// <summary>
     /// Set on any collision so FoodMake spawns one new item on its next Update and clears the flag.
     /// </summary>
@@ -26,22 +26,22 @@ public class Body : MonoBehaviour
     public GameObject hpvalue;
     public GameObject value2;
     public GameObject value3;
-    Text text1;
-    Text text2;
-    Text text3;
-    int a1;
-    int a2;
-    int a3;
+    Text lifeText;
+    Text energyText;
+    Text scoreText;
+    int life;
+    int energy;
+    int points;
     void Start()
     {
-        text1 = hpvalue.GetComponent<Text>();
-        text2 = value2.GetComponent<Text>();
-        text3 = value3.GetComponent<Text>();
-        // a1 is life, a2 is energy and a3 is score; life at zero or less loads the "end" scene.
-        a1 = a2 = 10;
-        a3 = 0;
-        text1.text = text2.text = a1.ToString();
-        text3.text = a3.ToString();
+        lifeText = hpvalue.GetComponent<Text>();
+        energyText = value2.GetComponent<Text>();
+        scoreText = value3.GetComponent<Text>();
+        // Life at zero or less loads the "end" scene.
+        life = energy = 10;
+        points = 0;
+        lifeText.text = energyText.text = life.ToString();
+        scoreText.text = points.ToString();
         // The snake starts with 50 segments parked off screen until the trail moves them in.
         for (int i = 0; i < 50; i++)
         {
@@ -52,15 +52,15 @@ public class Body : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        text1.text = a1.ToString();
-        text2.text = a2.ToString();
-        text3.text = a3.ToString();
+        lifeText.text = life.ToString();
+        energyText.text = energy.ToString();
+        scoreText.text = points.ToString();
         BodyMove();
-        if (station == true)
+        if (shielded == true)
         {
-            hp.transform.position = gameObject.transform.position;
+            shield.transform.position = gameObject.transform.position;
         }
-        if (a1 <= 0)
+        if (life <= 0)
         {
             SceneManager.LoadScene("end");
         }
@@ -120,18 +120,18 @@ public class Body : MonoBehaviour
               
                 Grow();
             }
-            a3 += 150;
-            a1 += 1;
+            points += 150;
+            life += 1;
 
         }
         else if (collision.gameObject.CompareTag("wall"))//撞墙
         {
             // A shield absorbs one wall hit and is used up; without one the game ends.
-            if (station == true)
+            if (shielded == true)
             {
                 
-                Destroy(hp);
-                station = false;
+                Destroy(shield);
+                shielded = false;
             }
             else
             {
@@ -140,12 +140,12 @@ public class Body : MonoBehaviour
         }
         else if (collision.gameObject.CompareTag("boom")) //炸弹
         {
-            a1 -= 2;
+            life -= 2;
             Destroy(collision.gameObject);
-            if (station == true)
+            if (shielded == true)
             {
-                Destroy(hp);
-                station = false;
+                Destroy(shield);
+                shielded = false;
             }
             else
             {
@@ -159,7 +159,7 @@ public class Body : MonoBehaviour
 
                         Destroy(bodylist[i].gameObject);
                         bodylist.RemoveAt(i);
-                        a3 -= 10;
+                        points -= 10;
                     }
                 }
                 else
@@ -173,32 +173,32 @@ public class Body : MonoBehaviour
         else if (collision.gameObject.CompareTag("speed"))//加速器
         {
 
-            a2 += 1;
+            energy += 1;
             Destroy(collision.gameObject);
             StartCoroutine(SpeedUp());
         }
         else if (collision.gameObject.CompareTag("marshroom")) //强化药
         {
-            a1 += 2;
+            life += 2;
             Destroy(collision.gameObject);
             // The count is read on every pass while Grow adds segments, so the loop stops once the
             // trail is about a third longer. With 30 segments it runs 10 times.
             for (int i = 0; i < bodylist.Count / 2; i++)
             {
                 Grow();
-                a3 += 10;
+                points += 10;
             }
         }
         else if (collision.gameObject.CompareTag("poison")) //毒药
         {
           
-            a1 -= 2;
-            a2 -= 1;
+            life -= 2;
+            energy -= 1;
             Destroy(collision.gameObject);
-            if (station == true)
+            if (shielded == true)
             {
-                Destroy(hp);
-                station = false;
+                Destroy(shield);
+                shielded = false;
             }
             else
             {
@@ -210,7 +210,7 @@ public class Body : MonoBehaviour
                     {
                         Destroy(bodylist.Last().gameObject);
                         bodylist.RemoveAt(bodylist.Count - 1);
-                        a3 -= 10;
+                        points -= 10;
                     }
                 }
             }
@@ -223,22 +223,22 @@ public class Body : MonoBehaviour
         }
     }
     /// <summary>
-    /// A shield object follows the head for 10 seconds. A second pickup replaces hp, so the earlier
-    /// shield stops following and its timer ends only itself, not the newer shield.
+    /// A shield object follows the head for 10 seconds. A second pickup replaces shield, so the
+    /// earlier one stops following and its timer ends only itself, not the newer shield.
     /// </summary>
     IEnumerator Help()
     {
 
 
-        GameObject shield = hp = Instantiate(helpprefab);
-        hp.transform.position = gameObject.transform.position;
-        station = true;
+        GameObject thisShield = shield = Instantiate(helpprefab);
+        shield.transform.position = gameObject.transform.position;
+        shielded = true;
         yield return new WaitForSeconds(10f);
-        if (hp == shield)
+        if (shield == thisShield)
         {
-            station = false;
+            shielded = false;
         }
-        Destroy(shield);
+        Destroy(thisShield);
     }
 
     /// <summary>
