@@ -14,14 +14,14 @@ public class Body3:MonoBehaviour
     Vector3 bodypos;
     Vector3 headpos;
     public GameObject score;
-    Text text1;
-    int a1;
+    Text scoreText;
+    int points;
     // Start is called before the first frame update
     void Start()
     {
-        text1 = score.GetComponent<Text>();
-        a1 = 0;
-        text1.text = a1.ToString();
+        scoreText = score.GetComponent<Text>();
+        points = 0;
+        scoreText.text = points.ToString();
         bodylist.Clear();
         for(int i = 0; i < 10; i++)
         {
@@ -33,7 +33,7 @@ public class Body3:MonoBehaviour
     void Update()
     {
         BodyMove();
-        text1.text = a1.ToString();
+        scoreText.text = points.ToString();
     }
     void Grow()//控制身体
     {
@@ -80,7 +80,7 @@ public class Body3:MonoBehaviour
             for (int i = 0; i < 10; i++)
             {
                 Grow();
-                a1 += 10;
+                points += 10;
             }
         }
         else if (collision.gameObject.CompareTag("thorn"))//撞荆棘
@@ -96,7 +96,7 @@ public class Body3:MonoBehaviour
             {
                 Destroy(bodylist.Last().gameObject);
                 bodylist.RemoveAt(bodylist.Count - 1);
-                a1 -= 10;
+                points -= 10;
             }
 
         }

@@ -19,14 +19,14 @@ public class Body4 : MonoBehaviour
     public GameObject[] gameprefabs;
     public GameObject changecolor;
     public GameObject score;
-    Text text1;
-    int a1;
+    Text scoreText;
+    int points;
     // Start is called before the first frame update
     void Start()
     {
-        text1 = score.GetComponent<Text>();
-        a1 = 0;
-        text1.text = a1.ToString();
+        scoreText = score.GetComponent<Text>();
+        points = 0;
+        scoreText.text = points.ToString();
         bodylist.Clear();
         for (int i=0;i<100;i++)
         {
@@ -39,8 +39,8 @@ public class Body4 : MonoBehaviour
     void Update()
     {
 
-        a1+=1;
-        text1.text = a1.ToString();
+        points+=1;
+        scoreText.text = points.ToString();
         BodyMove();
     }
     void Grow()//控制身体

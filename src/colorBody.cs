@@ -15,13 +15,13 @@ public class colorBody : MonoBehaviour
     Vector3 headpos;
     public GameObject bgprefab;
     public GameObject score;
-    Text text1;
-    int a1;
+    Text scoreText;
+    int points;
     void Start()
     {
-        a1 = 0;
-        text1 = score.GetComponent<Text>();
-        text1.text = a1.ToString();
+        points = 0;
+        scoreText = score.GetComponent<Text>();
+        scoreText.text = points.ToString();
         bodylist.Clear();
         for (int i = 0; i < 10; i++)
         {
@@ -32,7 +32,7 @@ public class colorBody : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        text1.text = a1.ToString();
+        scoreText.text = points.ToString();
         BodyMove();
         if (bodylist.Count == 0)
         {
@@ -83,7 +83,7 @@ public class colorBody : MonoBehaviour
             {
              
                 Grow();
-                a1 += 10;
+                points += 10;
             }
         }
         else if(collision.gameObject.CompareTag("colorwall"))//撞墙
@@ -97,7 +97,7 @@ public class colorBody : MonoBehaviour
                 {
                     Destroy(bodylist.Last().gameObject);
                     bodylist.RemoveAt(bodylist.Count - 1);
-                    a1 -= 10;
+                    points -= 10;
                 }
             }
         }
