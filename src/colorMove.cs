@@ -4,11 +4,11 @@ public class colorMove : MonoBehaviour
 {
     public float speed=0.1f;//速度
     public GameObject[] colorwalls; //所有颜色墙体
-    GameObject[] color; //三种颜色墙体
+    GameObject[] walls; //三种颜色墙体
     public Transform[] startwaypoints;//颜色墙体产生的位置
     public Transform[] waypoints; //颜色墙体的位置
     int index = 0; //控制颜色的移动
-    bool station = true;//控制颜色墙体的出现
+    bool needWalls = true;//控制颜色墙体的出现
     private void Start()
     {
 
@@ -16,7 +16,7 @@ public class colorMove : MonoBehaviour
     private void Update()
     {
         
-        if(station==true)//产生颜色墙体
+        if(needWalls==true)//产生颜色墙体
         {
             Makecolor();
 
@@ -24,7 +24,7 @@ public class colorMove : MonoBehaviour
         ColorMove();//墙体移动
         // An exact float comparison; MoveTowards reaches the waypoint exactly, so the walls are
         // destroyed once the first wall arrives at the last waypoint.
-        if (color[0].transform.position.x == waypoints[waypoints.Length-1].position.x)//消除墙体
+        if (walls[0].transform.position.x == waypoints[waypoints.Length-1].position.x)//消除墙体
         {
             Destroycolor();
         }
@@ -33,12 +33,12 @@ public class colorMove : MonoBehaviour
     private void ColorMove()
     {
         //防止越界
-        if (color[0].transform.position.x != waypoints[index].position.x)
+        if (walls[0].transform.position.x != waypoints[index].position.x)
         {
-            for (int i = 0; i < color.Length; i++)
+            for (int i = 0; i < walls.Length; i++)
             {
                 
-                color[i].transform.position = Vector3.MoveTowards(color[i].transform.position, new Vector3(waypoints[index].position.x, color[i].transform.position.y, color[i].transform.position.z), speed);
+                walls[i].transform.position = Vector3.MoveTowards(walls[i].transform.position, new Vector3(waypoints[index].position.x, walls[i].transform.position.y, walls[i].transform.position.z), speed);
             }
 
         }
@@ -52,16 +52,16 @@ public class colorMove : MonoBehaviour
     
     private void Makecolor() //产生颜色墙体
     {
-        station = false;//墙体已出现
+        needWalls = false;//墙体已出现
         index = 0;// each new set of walls starts again from the first waypoint
         // One random wall is drawn per slot and may repeat; startwaypoints needs at least as many
         // entries as colorwalls.
-        color = new GameObject[colorwalls.Length];
+        walls = new GameObject[colorwalls.Length];
         for (int i = 0; i < colorwalls.Length; i++)
         {
 
-            color[i] = Instantiate(colorwalls[Random.Range(0, colorwalls.Length)]);
-            color[i].transform.position = startwaypoints[i].position;
+            walls[i] = Instantiate(colorwalls[Random.Range(0, colorwalls.Length)]);
+            walls[i].transform.position = startwaypoints[i].position;
         }
     }
 
@@ -69,9 +69,9 @@ public class colorMove : MonoBehaviour
     {
         for (int i = 0; i < colorwalls.Length; i++)
         {
-            Destroy(color[i]);
+            Destroy(walls[i]);
         }
 
-        station = true;//颜色墙体消失
+        needWalls = true;//颜色墙体消失
     }
 }
