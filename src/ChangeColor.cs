@@ -5,8 +5,8 @@ public class ChangeColor : MonoBehaviour
 {
     private SpriteRenderer r;
     Color[] colors;
-    float protime;
-    float nextime;
+    float now;
+    float lastChange;
     // Start is called before the first frame update
     void Start()
     {
@@ -25,11 +25,11 @@ public class ChangeColor : MonoBehaviour
     {
         // Time.fixedTime only advances in fixed steps, so the 1.5 second colour change lines up
         // with physics ticks.
-        protime= Time.fixedTime;
-        if (protime - nextime > 1.5)
+        now= Time.fixedTime;
+        if (now - lastChange > 1.5)
         {
             r.color = colors[Random.Range(0, colors.Length)];
-            nextime = protime;
+            lastChange = now;
         }
 
     }

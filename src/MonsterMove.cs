@@ -18,10 +18,10 @@ public class MonsterMove:MonoBehaviour
         if(gameObject.transform.position!=waypoints[index].position)
         {
             //角色走到路径点
-            Vector3 thrornpos = Vector2.MoveTowards(gameObject.transform.position, waypoints[index].position, speed);//世界坐标到路径位置
+            Vector3 nextPos = Vector2.MoveTowards(gameObject.transform.position, waypoints[index].position, speed);//世界坐标到路径位置
             // Moving through Rigidbody2D keeps contacts working, and speed is the distance per
             // frame, not per second.
-            GetComponent<Rigidbody2D>().MovePosition(thrornpos);
+            GetComponent<Rigidbody2D>().MovePosition(nextPos);
 
         }
         else//防止访问越界

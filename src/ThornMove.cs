@@ -24,7 +24,7 @@ public class ThornMove : MonoBehaviour
         }
         else{
             // Wraps to the first waypoint after the last, looping forever.
-            index = (index + 1)% waypoint.Length;;
+            index = (index + 1)% waypoint.Length;
         }
     }
 }
